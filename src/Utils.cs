@@ -5,9 +5,9 @@ namespace JalroVan
         #region Constants for keys
         private const int KeySize = 1024;
 
-        private const string XmlPublicPrivateKey = "RSA_PUBLIC_PRIVATE_KEY_XML_PLACEHOLDER";
+        private const string XmlPublicPrivateKey = "<RSAKeyValue><Modulus>ws27P4ZmrFvILn0Rxqnr1vU1fPN2jaupwu0Dn5A8WaWoXjoXalHcSEbEr0URq/NiGa" + "DThJZ+nfa6N2dsTvRFQ2L++40VIApHf9TR24DOdQh8iaNW5TtPaqBSPnZoDp5pzkDTggcnHXrSZea2cE/8X0e5Yo" + "Swno6vaAjVwPPfVXc=</Modulus><Exponent>AQAB</Exponent><P>+uLjWlCgUyJEK5p2P2mXnQA83oigmEeM" + "Al7hcuUgprUFk4j1BuHDxiivI6TLX+EWxW2HjJF72iyP0WyeQp3KRQ==</P><Q>xsY0+sBHMxABifSfmc0mBEcHN" + "o3bRHJSUdiJKnc24hjfbze5rH3WvjP69fypqZQv4Rb68AglQgCgcNxiDUGaiw==</Q><DP>KTm5JDEVdzOtQgD6p" + "0bhm/HbDrIiuYMgNY+Duk5+RAaA6RJbOQtGETzEMrY0mQeypzRtTqLlWB90bnRLuSSWhQ==</DP><DQ>mgmRltwY" + "kO6PcrwaTpLXKits4I7v48wAFSMLsNfvtSj3RXXWsmBWYNFhYu0pAZwvumwXjJmTXeGkc7GlXoZ/Xw==</DQ><In" + "verseQ>W7D0Mx+Pd+gEHzp8uc0fYdmw2e015BFoqHMtiVnZK3EK74ZgqyF/dtH/aQ4ACIdOCHlkaUrfHDp0h3ztQ" + "Vh88g==</InverseQ><D>ioMMPDwNb0qHiP6nEBIsPhj2olTenBdOSuqKI//D2Z5fnDhEA/YW4lFncpRy30fcHgr" + "rux/jAeC4QcLJEU7Am8zirABdh+3qxfwKV042I1NAXqeqBwIY5bwLa0yt9s1noa3gZuDwQJ+L0TAeVhis4IdneFB" + "oQGgWTSBhXmx+BJk=</D></RSAKeyValue>";
 
-        private const string XmlPublicKey = "<RSAKeyValue><Modulus>jda4HZQH7vG/995eW86f21Rio7O3QT1KrTq6C62x32EkGaKeSW1SR33/Yh/2aZU5" + "a4fsgLgkSjNBrAUwmo8gLPzI3QNu7YlbpsU9eKYRCSVL7N8JCYrJlde9zonGiLsIJJarE8In03I/IAey0Cqx" + "gMAn4C44884nJNAqZQ+6PSE=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+        private const string XmlPublicKey = "<RSAKeyValue><Modulus>ws27P4ZmrFvILn0Rxqnr1vU1fPN2jaupwu0Dn5A8WaWoXjoXalHcSEbEr0URq/NiGa" + "DThJZ+nfa6N2dsTvRFQ2L++40VIApHf9TR24DOdQh8iaNW5TtPaqBSPnZoDp5pzkDTggcnHXrSZea2cE/8X0e5Yo" + "Swno6vaAjVwPPfVXc=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 
         private const string _symmetricPassword = "SYMMETRIC_PASSWORD_PLACEHOLDER";
 

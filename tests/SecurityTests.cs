@@ -31,6 +31,17 @@ namespace JalroVan.Tests
         }
 
         /// <summary>
+        /// The RSA factory round-trips text through Client with the key pair from Utils
+        /// </summary>
+        [Fact]
+        public void RsaFactoryRoundTripsThroughClient()
+        {
+            string cipherText = new Client(new ConcreteFactoryRSA(), true).Encrypt(SecurityTests.PlainText);
+
+            Assert.Equal(SecurityTests.PlainText, new Client(new ConcreteFactoryRSA(), false).Decrypt(cipherText));
+        }
+
+        /// <summary>
         /// A caller's key shorter than the algorithm's minimum is padded; another key decrypts to null
         /// </summary>
         [Fact]
