@@ -102,7 +102,7 @@ namespace JalroVan
         public string Encrypt(string plainText, byte[] keyByte)
         {
             //Get a byte array of the plainText string
-            Byte[] plainTextByte = System.Text.ASCIIEncoding.ASCII.GetBytes(plainText);
+            Byte[] plainTextByte = System.Text.Encoding.UTF8.GetBytes(plainText);
 
             //Assign the key to the cryptography service provider
             mCryptographyService.Key = keyByte;
@@ -110,7 +110,7 @@ namespace JalroVan
             SetLegalIV();
 
             //Get a encryptor from the cryptography service provider
-            System.Security.Cryptography.ICryptoTransform ctrans = mCryptographyService.CreateEncryptor();
+            using System.Security.Cryptography.ICryptoTransform ctrans = mCryptographyService.CreateEncryptor();
 
             //Create a stream object for writing the encrypted data
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
@@ -118,7 +118,7 @@ namespace JalroVan
             //      The stream
             //      The encryptor
             //      And the streams mode (write)
-            System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, ctrans,
+            using System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, ctrans,
                 System.Security.Cryptography.CryptoStreamMode.Write);
             //Write all of the encrypted data
             cs.Write(plainTextByte, 0, plainTextByte.Length);
@@ -147,7 +147,7 @@ namespace JalroVan
             SetLegalIV();
 
             //Next, get the decrytor from the cryptographyservice provider
-            System.Security.Cryptography.ICryptoTransform ctrans = mCryptographyService.CreateDecryptor();
+            using System.Security.Cryptography.ICryptoTransform ctrans = mCryptographyService.CreateDecryptor();
 
             //Create a stream object and pass in the encrypted bytes
             //Create a crypto stream object and pass in:
@@ -162,7 +162,7 @@ namespace JalroVan
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(cipherTextByte, 0, cipherTextByte.Length);
                 System.Security.Cryptography.CryptoStream cs = new System.Security.Cryptography.CryptoStream(ms, ctrans,
                     System.Security.Cryptography.CryptoStreamMode.Read);
-                System.IO.StreamReader sr = new System.IO.StreamReader(cs);
+                using System.IO.StreamReader sr = new System.IO.StreamReader(cs);
                 return sr.ReadToEnd();
             }
             catch 
@@ -293,7 +293,7 @@ namespace JalroVan
 
         public override string Encrypt(string plainText, int dwKeySize, string xmlString)
         {
-            System.Security.Cryptography.RSACryptoServiceProvider RSA = new System.Security.Cryptography.RSACryptoServiceProvider(dwKeySize);
+            using System.Security.Cryptography.RSACryptoServiceProvider RSA = new System.Security.Cryptography.RSACryptoServiceProvider(dwKeySize);
             RSA.FromXmlString(xmlString);
             int keySize = dwKeySize / 8;
             byte[] bytes = System.Text.Encoding.UTF32.GetBytes(plainText);
@@ -321,7 +321,7 @@ namespace JalroVan
 
         public override string Decrypt(string cipherText, int dwKeySize, string xmlString)
         {
-            System.Security.Cryptography.RSACryptoServiceProvider RSA = new System.Security.Cryptography.RSACryptoServiceProvider(dwKeySize);
+            using System.Security.Cryptography.RSACryptoServiceProvider RSA = new System.Security.Cryptography.RSACryptoServiceProvider(dwKeySize);
             RSA.FromXmlString(xmlString);
             int bytesBlockSize = (dwKeySize / 8 % 3 != 0) ? (((dwKeySize / 8) / 3) * 4) + 4 : ((dwKeySize / 8) / 3) * 4;
             int iterations = cipherText.Length / bytesBlockSize;

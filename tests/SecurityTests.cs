@@ -8,12 +8,15 @@ namespace JalroVan.Tests
         #region Constants
         private const string PlainText = "Hello world";
 
+        //Characters outside ASCII
+        private const string NonAsciiText = "Héllo wörld, 你好";
+
         //Longer than one block of a 1024-bit RSA key (21 UTF-32 characters)
         private const string LongText = "Text longer than one RSA block of a 1024-bit key";
         #endregion
 
         /// <summary>
-        /// Each symmetric factory round-trips text through Client with the keys from Utils
+        /// Each symmetric factory round-trips text, non-ASCII text included, through Client with the keys from Utils
         /// </summary>
         [Fact]
         public void SymmetricFactoriesRoundTripThroughClient()
@@ -27,6 +30,9 @@ namespace JalroVan.Tests
 
                 Assert.NotEqual(SecurityTests.PlainText, cipherText);
                 Assert.Equal(SecurityTests.PlainText, new Client(factory, false).Decrypt(cipherText));
+
+                cipherText = new Client(factory, true).Encrypt(SecurityTests.NonAsciiText);
+                Assert.Equal(SecurityTests.NonAsciiText, new Client(factory, false).Decrypt(cipherText));
             }
         }
 
