@@ -228,7 +228,7 @@ namespace JalroVan
         public AbstractAsymmetricCrytographyAlgorithm() { }
 
 
-        public virtual string Encrypt(string cipherText, int dwKeySize, string xmlString)
+        public virtual string Encrypt(string plainText, int dwKeySize, string xmlString)
         {
             return string.Empty;
         }
